@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Counts the objects tagged "Zombie" every frame and logs the total.
+/// </summary>
+public class TriggerLevelComplete : MonoBehaviour
+{
+    bool LevelCompleted;
+    int Totalanimes;
+
+    // Use this for initialization
+    void Start()
+    {
+        //Level Complete
+        LevelCompleted = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Totalanimes = GameObject.FindGameObjectsWithTag("Zombie").Length;
+        print("Enemiess " + Totalanimes);
+    }
+
+    protected void OnTriggerEnter(Collider Object)
+    {
+
+    }
+
+}
