@@ -1,0 +1,6 @@
+// Stand-in for the Facebook SDK's initializer component, which ManagerAds requires: it does nothing.
+using UnityEngine;
+
+public class FBInitializer : MonoBehaviour
+{
+}
