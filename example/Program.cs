@@ -41,11 +41,11 @@ public static class Program
         switch (words[0])
         {
             case "set":
-                var slider = Find(words[1]).GetComponent<Slider>();
-                if (slider != null)
-                    slider.value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                var target = Find(words[1]);
+                if (target.GetComponent<Slider>() is Slider slider)
+                    slider.value = Number(words[2]);
                 else
-                    Find(words[1]).GetComponent<Toggle>().isOn = bool.Parse(words[2]);
+                    target.GetComponent<Toggle>().isOn = bool.Parse(words[2]);
                 break;
             case "enter":
                 var other = Other(words[2]);
@@ -116,19 +116,18 @@ public static class Program
 
     private static string Describe(GameObject o)
     {
-        var text = o.GetComponent<Text>();
-        if (text != null)
+        if (o.GetComponent<Text>() is Text text)
             return " text \"" + text.text + "\" alpha " + text.color.a.ToString("0.00");
-        if (o.GetComponent<Image>() != null)
-            return " fill " + o.GetComponent<Image>().fillAmount.ToString("0.00");
-        if (o.GetComponent<Toggle>() != null)
-            return " isOn " + o.GetComponent<Toggle>().isOn;
-        if (o.GetComponent<Slider>() != null)
-            return " value " + o.GetComponent<Slider>().value;
-        if (o.GetComponent<AudioSource>() != null)
-            return " volume " + o.GetComponent<AudioSource>().volume;
-        if (o.GetComponent<Camera>() != null)
-            return " fieldOfView " + o.GetComponent<Camera>().fieldOfView.ToString("0.0");
+        if (o.GetComponent<Image>() is Image image)
+            return " fill " + image.fillAmount.ToString("0.00");
+        if (o.GetComponent<Toggle>() is Toggle toggle)
+            return " isOn " + toggle.isOn;
+        if (o.GetComponent<Slider>() is Slider slider)
+            return " value " + slider.value;
+        if (o.GetComponent<AudioSource>() is AudioSource music)
+            return " volume " + music.volume;
+        if (o.GetComponent<Camera>() is Camera camera)
+            return " fieldOfView " + camera.fieldOfView.ToString("0.0");
         return "";
     }
 }
