@@ -26,6 +26,7 @@ public class HandMoveScript : MonoBehaviour
         if (Other.gameObject.tag == "Player")
         {
             Hand.SetActive(true);
+            StopCoroutine("wait");
             StartCoroutine("wait");
         }
     }

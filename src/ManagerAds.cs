@@ -271,9 +271,9 @@ public class ManagerAds : MonoBehaviour
 
 
 
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady(zone))
         {
-            Advertisement.Show(options);
+            Advertisement.Show(zone, options);
         }
 
 

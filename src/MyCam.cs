@@ -40,8 +40,9 @@ public class MyCam : MonoBehaviour
             Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, 60, Time.deltaTime * 1);
         }
 
-        // This second pass eases x again every frame. Without exactly one touch it pulls toward
-        // cameraRotateSpeed * 0.02, which is 0.1 degree per frame at the default 5.
+        // This second pass eases x again every frame. Without exactly one touch and with the
+        // mouse up it pulls toward cameraRotateSpeed * 0.02, which is 0.1 degree per frame at the
+        // default 5.
         if (Input.touchCount == 1)
         {
             if (Input.GetTouch(0).phase == TouchPhase.Moved)
@@ -53,7 +54,7 @@ public class MyCam : MonoBehaviour
                 Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, 50, Time.deltaTime * 1);
             }
         }
-        else
+        else if (!Input.GetMouseButton(0))
         {
             // there is no input going on, let's smoothly rotate the camera around player
             x = Mathf.Lerp(x, cameraRotateSpeed * 0.02f, Time.deltaTime * 3);

@@ -44,9 +44,8 @@ public class TriggerLevelOver : MonoBehaviour
         {
             GameObject.Find("ManagerGame").GetComponent<ManagerGame>().ImageHealth.fillAmount -= 0.09f;
 
-            // fillAmount stays clamped at 0, so this runs on the hit that empties the bar and
-            // again on any later hit.
-            if (ManagerGame.GetComponent<ManagerGame>().ImageHealth.fillAmount <= 0)
+            // fillAmount stays clamped at 0, so LevelOver keeps this to the hit that empties the bar.
+            if (!LevelOver && ManagerGame.GetComponent<ManagerGame>().ImageHealth.fillAmount <= 0)
             {
                 PoliceMan.SetActive(true);
                 PoliceMan2.SetActive(true);
@@ -71,7 +70,7 @@ public class TriggerLevelOver : MonoBehaviour
         {
             GameObject.Find("ManagerGame").GetComponent<ManagerGame>().ImageHealth.fillAmount -= 0.07f;
 
-            if (ManagerGame.GetComponent<ManagerGame>().ImageHealth.fillAmount <= 0)
+            if (!LevelOver && ManagerGame.GetComponent<ManagerGame>().ImageHealth.fillAmount <= 0)
             {
                 PoliceMan.SetActive(true);
                 PoliceMan2.SetActive(true);

@@ -34,6 +34,9 @@ public class AdsTests : GameTest
         Assert.Empty(AdsShown());
         SetReady("Unity Ads");
         Play("ManagerAds ShowRewardedVideo");
-        Assert.Equal(new[] { "Unity Ads" }, AdsShown());
+        Assert.Empty(AdsShown());
+        SetReady("Unity Ads rewardedVideo");
+        Play("ManagerAds ShowRewardedVideo");
+        Assert.Equal(new[] { "Unity Ads rewardedVideo" }, AdsShown());
     }
 }

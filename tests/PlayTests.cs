@@ -133,6 +133,8 @@ public class PlayTests : GameTest
         }
         Assert.Equal(RigidbodyConstraints.FreezeAll, Get("ThiefCar").GetComponent<Rigidbody>().constraints);
         Assert.Equal(new[] { "Unity Ads" }, AdsShown());
+        Play("hit ThiefCar " + police);
+        Assert.Empty(AdsShown());
         Assert.False(On("PanelGameOver"));
         Play("wait 8");
         Assert.True(On("PanelGameOver"));
@@ -164,6 +166,8 @@ public class PlayTests : GameTest
         Assert.True(On("Hand"));
         Play("wait 1");
         Assert.False(On("Hand"));
+        Play("enter HandTrigger Player", "wait 3", "enter HandTrigger Player", "wait 3");
+        Assert.True(On("Hand"));
     }
 
     [Fact]
@@ -209,6 +213,8 @@ public class PlayTests : GameTest
         Assert.True(Turned("release") < Turned("touch 2"));
         Assert.Equal(radius, (camera.position - car).magnitude, 3);
         Assert.Equal(1, Vector3.Dot(camera.forward, (car - camera.position).normalized), 3);
+        Play("release", "drag 2", "wait 3");
+        Assert.True(Camera.main.fieldOfView < 53);
     }
 
     [Fact]

@@ -135,20 +135,28 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool Started;
-        private readonly List<(IEnumerator routine, double resume)> routines = new List<(IEnumerator, double)>();
+        private readonly List<(string name, IEnumerator routine, double resume)> routines = new List<(string, IEnumerator, double)>();
 
         /// <summary>
         /// Runs the IEnumerator method of that name at once up to its first yield.
         /// </summary>
         public void StartCoroutine(string methodName)
         {
-            Advance((IEnumerator)GetType().GetMethod(methodName, Engine.Methods).Invoke(this, null));
+            Advance(methodName, (IEnumerator)GetType().GetMethod(methodName, Engine.Methods).Invoke(this, null));
         }
 
-        private void Advance(IEnumerator routine)
+        /// <summary>
+        /// Drops every coroutine started under that method name.
+        /// </summary>
+        public void StopCoroutine(string methodName)
+        {
+            routines.RemoveAll(r => r.name == methodName);
+        }
+
+        private void Advance(string name, IEnumerator routine)
         {
             if (routine.MoveNext())
-                routines.Add((routine, Time.Elapsed + ((routine.Current as WaitForSeconds)?.Seconds ?? 0)));
+                routines.Add((name, routine, Time.Elapsed + ((routine.Current as WaitForSeconds)?.Seconds ?? 0)));
         }
 
         /// <summary>
@@ -161,7 +169,7 @@ namespace UnityEngine
                 if (waiting.resume <= Time.Elapsed)
                 {
                     routines.Remove(waiting);
-                    Advance(waiting.routine);
+                    Advance(waiting.name, waiting.routine);
                 }
             }
         }
