@@ -44,12 +44,10 @@ public class ManagerAds : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         AdOnce = false;
         MobileAds.Initialize(AdmobAppID);
-        var bannerID = AdmobBannerID;
-        this.bannerView = new BannerView(bannerID, AdSize.SmartBanner, AdPosition.Top);
+        this.bannerView = new BannerView(AdmobBannerID, AdSize.SmartBanner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         this.bannerView.LoadAd(request);
-        var adUnitId = AdmobInterstitialID;
-        this.interstitial = new InterstitialAd(adUnitId);
+        this.interstitial = new InterstitialAd(AdmobInterstitialID);
         InterstitialRequest = new AdRequest.Builder().Build();
         // Load the interstitial with the request.
         this.interstitial.LoadAd(InterstitialRequest);
