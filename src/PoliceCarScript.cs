@@ -41,16 +41,16 @@ public class PoliceCarScript : MonoBehaviour
     /// <summary>
     /// After a hit from a police car, that car moves to the position of its PcarChaser object.
     /// </summary>
-    void OnCollisionEnter(Collision building)
+    void OnCollisionEnter(Collision Other)
     {
-        if (building.gameObject.tag == "PoliceCar")
+        if (Other.gameObject.tag == "PoliceCar")
         {
             pcar.transform.position = PcarChaser.transform.position;
         }
 
 
 
-        if (building.gameObject.tag == "PoliceCar2")
+        if (Other.gameObject.tag == "PoliceCar2")
         {
             pcar2.transform.position = PcarChaser2.transform.position;
         }
