@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public class TriggerLevelComplete : MonoBehaviour
 {
     bool LevelCompleted;
-    int Totalanimes;
+    int TotalEnemies;
 
     // Use this for initialization
     void Start()
@@ -19,8 +19,8 @@ public class TriggerLevelComplete : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Totalanimes = GameObject.FindGameObjectsWithTag("Zombie").Length;
-        print("Enemiess " + Totalanimes);
+        TotalEnemies = GameObject.FindGameObjectsWithTag("Zombie").Length;
+        print("Enemiess " + TotalEnemies);
     }
 
     protected void OnTriggerEnter(Collider Object)
